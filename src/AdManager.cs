@@ -92,6 +92,7 @@ public class AdManager : MonoBehaviour
 		if (Advertisement.IsReady(zone))
 		{
 			Advertisement.Show(zone, showOptions);
+			StartCoroutine(WaitForAd());
 		}
 	}
 
@@ -120,6 +121,7 @@ public class AdManager : MonoBehaviour
                 // This child path is tied to the hierarchy under this object. Reordering those
                 // children breaks the label update.
                 gameObject.transform.GetChild(3).GetChild(2).GetChild(0).GetChild(0).GetComponent<UILabel>().text = "" + player.gold;
+                StartCoroutine(updatecoin());
                 break;
             case ShowResult.Skipped:
                 // Skipped ads also count toward the daily limit. They pay 10, or 5 from the fifth
@@ -139,6 +141,7 @@ public class AdManager : MonoBehaviour
                 }
                 player.SavePlayerData();
                 gameObject.transform.GetChild(3).GetChild(2).GetChild(0).GetChild(0).GetComponent<UILabel>().text = player.gold.ToString();
+                StartCoroutine(updatecoin());
                 break;
             case ShowResult.Failed:
                 Debug.Log("I swear this has never happened to me before");

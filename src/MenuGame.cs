@@ -1162,6 +1162,7 @@ public class MenuGame : MonoBehaviour {
 		
 		player.gold += REWARD [reward - 1];
 		player.SavePlayerData ();
+		StartCoroutine (updatecoin ());
 		DailyReward.SetActive (false);
         googleanalytics.LogScreen("CollectReward");
     }

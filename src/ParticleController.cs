@@ -69,6 +69,10 @@ public class ParticleController : MonoBehaviour
     {
         EmitParticle(meteorParticle, parent, position, duration);
     }
+    public void EmitFireWorksParticle()
+    {
+        EmitParticle(fireWorks, null, new Vector3(Random.Range(-50.0f, 50.0f), Random.Range(0.0f, 50.0f), 0));
+    }
     public void StartInitFireWorks()
     {
         //Effect

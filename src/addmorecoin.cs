@@ -1,10 +1,22 @@
 using UnityEngine;
+using listener;
 
-public class addmorecoin : MonoBehaviour {
+public class addmorecoin : MonoBehaviour, shopcoinsListener {
 
 	// Use this for initialization
 	void Start () {
-	
+		PurchaseInappHandler.Instance.setShopcoinListner(this);
+	}
+
+	/// <summary>
+	/// A coin pack's button: the pack object is named by its SKU.
+	/// </summary>
+	public void buycoin(GameObject pack){
+		PurchaseInappHandler.Instance.Purchase(pack.name);
+	}
+
+	public void onSuccessPurchase(){
+		FindObjectOfType<Player>().SavePlayerData();
 	}
 
 	/// <summary>

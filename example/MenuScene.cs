@@ -386,7 +386,7 @@ public static class MenuScene
 		if (widget == null && button == null) return null;
 		StringBuilder sb = new StringBuilder(go.transform.parent.name + "/" + go.name);
 		if (button != null) sb.Append(" [" + button.functionName + "]");
-		if (widget is UILabel label) sb.Append(": " + label.text.Replace("\n", " / "));
+		if (widget is UILabel label && label.text.Length > 0) sb.Append(": " + label.text.Replace("\n", " / "));
 		if (widget != null)
 		{
 			Color c = widget.color;

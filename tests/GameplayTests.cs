@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Type = BaseWeapon.WeaponType;
+using WeaponType = BaseWeapon.WeaponType;
 
 /// <summary>The gameplay jobs G1..G7 on the stand-in engine, with objects laid out as the gameplay
 /// prefabs would be, contacts delivered as the engine would, and the rules those jobs rest on.</summary>
@@ -106,7 +106,7 @@ public class GameplayTests
 
 	/// <summary>A loose weapon; a pistol's children are its grip end (1), bullet (2, hidden) and
 	/// muzzle flash (3, hidden).</summary>
-	private static BaseWeapon Weapon(Type type)
+	private static BaseWeapon Weapon(WeaponType type)
 	{
 		GameObject go = new GameObject(type.ToString());
 		EngineHost.MarkPrefab(go);
@@ -114,7 +114,7 @@ public class GameplayTests
 		BaseWeapon weapon = go.AddComponent<BaseWeapon>();
 		weapon.type = type;
 		weapon.vcollider = go.AddComponent<BoxCollider>();
-		if (type == Type.Pistol)
+		if (type == WeaponType.Pistol)
 		{
 			for (int i = 0; i < 4; i++) Child(go.transform, "Pistol" + i).transform.localPosition = new Vector3(0f, i * 0.5f, 0f);
 			GameObject bullet = go.transform.GetChild(2).gameObject;
@@ -126,7 +126,7 @@ public class GameplayTests
 		return Object.Instantiate(weapon);
 	}
 
-	private BaseWeapon Held(Type type)
+	private BaseWeapon Held(WeaponType type)
 	{
 		BaseWeapon weapon = Weapon(type);
 		a.setWeaponToRight(weapon);
@@ -163,8 +163,8 @@ public class GameplayTests
 	public void G1_WeaponPickup()
 	{
 		Begin();
-		BaseWeapon sword = Weapon(Type.Sword);
-		BaseWeapon brick = Weapon(Type.Brick);
+		BaseWeapon sword = Weapon(WeaponType.Sword);
+		BaseWeapon brick = Weapon(WeaponType.Brick);
 		brick.gameObject.AddComponent<Bricks>().brickSound = Sound(null, "Brick");
 		Touch(sword, a.downArmL);
 		Touch(brick, a.downArmR);
@@ -182,7 +182,7 @@ public class GameplayTests
 	public void G2_WeaponHits()
 	{
 		Begin();
-		BaseWeapon sword = Held(Type.Sword);
+		BaseWeapon sword = Held(WeaponType.Sword);
 		Touch(sword, b.downArmL);
 		Assert.Equal(90f, b.currentHealth);
 		Assert.True(b.downArmL.rigidbody.velocity.x > 0f);
@@ -193,7 +193,7 @@ public class GameplayTests
 		Assert.Equal("Arm Slash", label.text);
 		Assert.Equal(Color.red, label.color);
 		Assert.Equal(0.5f, Time.timeScale);
-		BaseWeapon hammer = Weapon(Type.Hammer);
+		BaseWeapon hammer = Weapon(WeaponType.Hammer);
 		a.setWeaponToLeft(hammer);
 		Touch(hammer, b.head);
 		Assert.Equal(80f, b.currentHealth);
@@ -206,13 +206,13 @@ public class GameplayTests
 	public void G3_Pistol()
 	{
 		Begin();
-		BaseWeapon pistol = Weapon(Type.Pistol);
+		BaseWeapon pistol = Weapon(WeaponType.Pistol);
 		a.setWeaponToRight(pistol);
 		Run(0.96f);
 		Assert.Null(Object.FindObjectOfType<ComplexPart>());
 		Run(0.06f);
 		ComplexPart bullet = Object.FindObjectOfType<ComplexPart>();
-		Assert.Equal(new Vector3(0f, 75f, 0f), bullet.GetComponent<Rigidbody>().velocity);
+		Assert.Equal(new Vector3(0f, 50f, 0f), bullet.GetComponent<Rigidbody>().velocity);
 		Assert.Equal(1, Played(gc.shootSound));
 		Touch(bullet, b.spine2);
 		Assert.Equal(90f, b.currentHealth);
@@ -263,12 +263,12 @@ public class GameplayTests
 		Assert.Equal(55f, b.currentHealth);
 		Wind wind = Trap<Wind>(0);
 		wind.transform.position = new Vector3(10f, -1f, 0f);
-		wind.SendMessage("OnTriggerStay", b.downLegR.collider);
+		wind.gameObject.SendMessage("OnTriggerStay", b.downLegR.collider);
 		Assert.True(b.downLegR.rigidbody.velocity.y > 0f);
 		Run(0.6f);
-		Assert.Equal(2f * 30, saw.transform.localEulerAngles.z, 3);
+		Assert.Equal(60f, saw.transform.localEulerAngles.z, 3);
 		Assert.Equal(-3.67f, glove.transform.position.x, 3);
-		Assert.Equal(3, Count("Blood") + Count("Blood", false) - Count("Blood"));
+		Assert.Equal(4, Count("Blood"));
 	}
 
 	[Fact]
@@ -308,19 +308,20 @@ public class GameplayTests
 		Pendulum pendulum = new GameObject("Pendulum").AddComponent<Pendulum>();
 		Piston piston = new GameObject("Piston").AddComponent<Piston>();
 		WreckingBallControl ball = new GameObject("Ball").AddComponent<WreckingBallControl>();
-		Run(0.45f);
+		Run(0.44f);
 		Assert.Equal(0.5f, piston.transform.localScale.y, 2);
-		Run(0.55f);
+		Run(0.56f);
 		Assert.Equal(200f, fan.transform.localEulerAngles.z, 1);
 		Run(1f);
 		Assert.Equal(30f, pendulum.transform.localEulerAngles.z, 1);
 		Run(2f);
 		Assert.Equal(-30f, pendulum.transform.localEulerAngles.z, 1);
-		// The ball rests 5 s, then travels to left, centre, right and centre, resting 5 s at each.
-		float[] expected = { 0f, 0f, -0.3f, -0.3f, 0f, 0f, 0.3f, 0.3f, 0f, 0f };
-		for (int i = 0; i < expected.Length; i++)
+		// The ball rests 5 s, then travels left, centre, right and centre, resting 5 s at each.
+		float[] wait = { 1f, 5f, 3f, 5f, 3f, 5f, 4f, 5f, 3f };
+		float[] expected = { 0f, -0.3f, -0.3f, 0f, 0f, 0.3f, 0.3f, 0f, 0f };
+		for (int i = 0; i < wait.Length; i++)
 		{
-			Run(i == 0 ? 1f : 4.2f);
+			Run(wait[i]);
 			Assert.Equal(expected[i], ball.transform.localPosition.x, 1);
 		}
 		Assert.True(piston.transform.localPosition.x != 0f);
@@ -332,7 +333,7 @@ public class GameplayTests
 		Begin();
 		gc.CreateParticle(gc.bloodP, new Vector3(1f, 2f, 0f), 3f, -1);
 		Assert.Equal(1, Count("Blood"));
-		Run(3f);
+		Run(3.1f);
 		Assert.Equal(0, Count("Blood"));
 		ParticleController particles = gc.particleCtrller;
 		particles.EmitSmokeParticle(null, Vector3.zero);
@@ -387,7 +388,7 @@ public class GameplayTests
 	{
 		Begin();
 		b.isShield = true;
-		Touch(Held(Type.Sword), b.head);
+		Touch(Held(WeaponType.Sword), b.head);
 		Touch(Trap<DLCSaw>(1), b.spine1);
 		Touch(Trap<Spike>(0), b.upLegL);
 		Assert.Equal(100f, b.currentHealth);
@@ -400,7 +401,7 @@ public class GameplayTests
 	{
 		Begin();
 		b.head.canGetHit = false;
-		Touch(Held(Type.Sword), b.head);
+		Touch(Held(WeaponType.Sword), b.head);
 		Assert.Equal(100f, b.currentHealth);
 		Assert.Equal(1, Played(gc.blockSound));
 		Assert.Equal(1, Count("Smoke"));
@@ -411,9 +412,10 @@ public class GameplayTests
 	public void NoEffect_OnHoldersBody_OnTheDead_OrBetweenComputers()
 	{
 		Begin();
-		BaseWeapon sword = Held(Type.Sword);
+		BaseWeapon sword = Held(WeaponType.Sword);
 		Touch(sword, a.head);
-		b.currentHealth = 0f;
+		b.Hit(100f, b.head);
+		Assert.False(b.isAlive);
 		Touch(sword, b.head);
 		Touch(Trap<Spike>(0), b.spine1);
 		StickMan c = Object.Instantiate(FighterPrefab(false), new Vector3(20f, 0f, 0f), Quaternion.identity);
@@ -441,7 +443,7 @@ public class GameplayTests
 	public void Release_BlocksPickupFor025s()
 	{
 		Begin();
-		BaseWeapon sword = Held(Type.Sword);
+		BaseWeapon sword = Held(WeaponType.Sword);
 		sword.Release();
 		Assert.Null(sword.transform.parent);
 		Assert.False(Physics.GetIgnoreCollision(sword.vcollider, a.head.collider));

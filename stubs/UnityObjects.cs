@@ -164,7 +164,7 @@ namespace UnityEngine
 				MethodInfo method = EngineHost.FindMessage(c.GetType(), methodName, value, hasValue);
 				if (method == null) continue;
 				received = true;
-				method.Invoke(c, method.GetParameters().Length == 1 ? new[] { value } : null);
+				EngineHost.Invoke(method, c, method.GetParameters().Length == 1 ? new[] { value } : null);
 			}
 			if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}

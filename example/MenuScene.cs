@@ -91,7 +91,7 @@ public static class MenuScene
 		Text(endless, "endless1playermode");
 		Text(one, "title1playermode");
 		Button(one, "BackButton", "callStartMenu");
-		Button(one, "FreeCoinsButton", "UnityAds");
+		Node(one, "Space"); // the ad buttons live on StartMenu, where AdManager is; the gold stays child 7
 		Button(one, "BoostersButton", "Booster");
 		Label(Node(one, "Gold"), "GoldLabel");
 
@@ -289,6 +289,10 @@ public static class MenuScene
 		if (words.Length > 0)
 		{
 			int n = words.Length > 1 && int.TryParse(words[1], out int v) ? v - 1 : -1;
+			if (Advertisement.isShowing && words[0] != "watch" && words[0] != "skip" && words[0] != "wait")
+			{
+				return "(an ad covers the screen: only watch, skip or wait)\n" + Screen();
+			}
 			switch (words[0])
 			{
 			case "campaign":

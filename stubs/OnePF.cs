@@ -13,15 +13,11 @@ namespace OnePF
 
 	public enum OptionsVerifyMode
 	{
-		VERIFY_EVERYTHING,
-		VERIFY_ONLY_KNOWN,
-		VERIFY_SKIP
+		VERIFY_EVERYTHING
 	}
 
 	public enum SearchStrategy
 	{
-		INSTALLER,
-		BEST_FIT,
 		INSTALLER_THEN_BEST_FIT
 	}
 

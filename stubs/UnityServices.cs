@@ -116,12 +116,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 		public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Set(key, value); }
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			File.WriteAllText(EngineHost.PrefsPath, "{}");
-		}
 	}
 
 	public enum SystemLanguage

@@ -23,6 +23,8 @@ public class MenuTests
 		EngineHost.PrefsPath = Prefs;
 		if (fresh) File.Delete(Prefs);
 		EngineHost.Reset();
+		// English, whatever the machine's language, as chosen on the Options screen.
+		if (fresh) PlayerPrefs.SetInt("oplanguage", 0);
 		if (set != null) set();
 		MenuScene.Start();
 	}

@@ -30,10 +30,15 @@ public class GameplayControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The order is kept as the copy's z, so lower orders sit in front.
+	/// The order is kept as the copy's z, so lower orders sit in front. Nothing is made while the
+	/// Particles option is off.
 	/// </summary>
 	public void CreateParticle(GameObject prefab, Vector3 position, float duration, int order)
 	{
+		if (!GameOptions.instance.isOnParticle)
+		{
+			return;
+		}
 		GameObject particle = Instantiate(prefab, new Vector3(position.x, position.y, order), Quaternion.identity);
 		Destroy(particle, duration);
 	}

@@ -44,21 +44,30 @@ public class StickMan : MonoBehaviour
 	public bool isShield;
 
 	/// <summary>
-	/// The strength booster's extra damage while it is on, 0 otherwise.
+	/// Extra damage this fighter takes on top of a toy's or spring's hit, 0 by default.
 	/// </summary>
 	public float buffHit;
 
 	/// <summary>
-	/// The field is set first: SetToStickMan makes the two held weapons ignore each other.
+	/// An empty hand of a living fighter takes the weapon; otherwise it stays loose. The field is
+	/// set first: SetToStickMan makes the two held weapons ignore each other.
 	/// </summary>
 	public void setWeaponToLeft(BaseWeapon weapon)
 	{
+		if (leftWpn != null || !isAlive)
+		{
+			return;
+		}
 		leftWpn = weapon;
 		weapon.SetToStickMan(this, downArmL);
 	}
 
 	public void setWeaponToRight(BaseWeapon weapon)
 	{
+		if (rightWpn != null || !isAlive)
+		{
+			return;
+		}
 		rightWpn = weapon;
 		weapon.SetToStickMan(this, downArmR);
 	}

@@ -91,6 +91,7 @@ namespace UnityEngine
 					}
 				}
 			}
+			foreach (MonoBehaviour b in live) if (Alive(b) && b.enabled && b.GetComponent<Camera>() != null) Call(b, "OnPostRender");
 			foreach (KeyValuePair<Object, float> entry in doomed.Where(d => d.Value <= Time.time).ToList())
 			{
 				doomed.Remove(entry);

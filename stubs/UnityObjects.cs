@@ -69,24 +69,23 @@ namespace UnityEngine
 			go.transform.Root().gameObject.keep = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
+		public static T Instantiate<T>(T original) where T : Object { return Copy(original, null); }
+
+		/// <summary>The copy is placed before its Awake and OnEnable run.</summary>
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		{
+			return Copy(original, t => { t.position = position; t.rotation = rotation; });
+		}
+
+		private static T Copy<T>(T original, Action<Transform> place) where T : Object
 		{
 			GameObject source = original is Component c ? c.gameObject : original as GameObject;
-			GameObject copy = GameObject.Clone(source);
+			GameObject copy = GameObject.Clone(source, place);
 			if (original is Component comp)
 			{
 				return (T)(Object)copy.components[source.components.IndexOf(comp)];
 			}
 			return (T)(Object)copy;
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			T copy = Instantiate(original);
-			Transform t = copy is Component c ? c.transform : (copy as GameObject).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
 		}
 	}
 
@@ -185,7 +184,7 @@ namespace UnityEngine
 
 		// Instantiate: a copy of the object and its children, each component copied field by field,
 		// references inside the copied hierarchy pointing at the copies.
-		internal static GameObject Clone(GameObject source)
+		internal static GameObject Clone(GameObject source, Action<Transform> place)
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(source, null, map);
@@ -196,6 +195,7 @@ namespace UnityEngine
 					EngineHost.CopyFields(from, (Component)pair.Value, map);
 				}
 			}
+			if (place != null) place(copy.transform);
 			EngineHost.Sync(copy);
 			return copy;
 		}

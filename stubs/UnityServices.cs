@@ -1,4 +1,4 @@
-// Stand-in for the rest of the UnityEngine API the scripts call: renderers and materials, GL lines
+// Stand-in for the rest of the UnityEngine API the scripts call: cameras, renderers and materials, GL lines
 // (recorded, not drawn), audio (timed, not heard), sprites, text assets and Resources (read from
 // Resources/ beside the program), PlayerPrefs (kept in the file EngineHost.PrefsPath names),
 // Application, Debug; and the UnityEngine.UI namespace, which three scripts import.
@@ -14,6 +14,9 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 	}
+
+	/// <summary>A camera: after each frame's Update, EngineHost.Step calls OnPostRender on its object's behaviours.</summary>
+	public class Camera : Behaviour { }
 
 	public class Renderer : Component
 	{

@@ -257,7 +257,7 @@ public class GameplayTests
 		bomb.gameObject.SetActive(false);
 		bomb.gameObject.SetActive(true);
 		Assert.True(bomb.GetComponent<Collider>().enabled);
-		Boxing glove = Trap<Boxing>(1);
+		Boxing glove = Object.Instantiate(Prefab("Glove").AddComponent<Boxing>(), new Vector3(20f, 5f, 0f), Quaternion.identity);
 		Touch(glove, b.upLegL);
 		Touch(glove, b.upLegL);
 		Assert.Equal(55f, b.currentHealth);
@@ -305,7 +305,7 @@ public class GameplayTests
 	{
 		Begin();
 		Fan fan = new GameObject("Fan").AddComponent<Fan>();
-		Pendulum pendulum = new GameObject("Pendulum").AddComponent<Pendulum>();
+		Pendulum pendulum = Object.Instantiate(Prefab("Pendulum").AddComponent<Pendulum>(), new Vector3(5f, 5f, 0f), Quaternion.identity);
 		Piston piston = new GameObject("Piston").AddComponent<Piston>();
 		WreckingBallControl ball = new GameObject("Ball").AddComponent<WreckingBallControl>();
 		Run(0.44f);
@@ -335,6 +335,10 @@ public class GameplayTests
 		Assert.Equal(1, Count("Blood"));
 		Run(3.1f);
 		Assert.Equal(0, Count("Blood"));
+		GameOptions.instance.isOnParticle = false;
+		gc.CreateParticle(gc.bloodP, Vector3.zero, 3f, -1);
+		Assert.Equal(0, Count("Blood"));
+		GameOptions.instance.isOnParticle = true;
 		ParticleController particles = gc.particleCtrller;
 		particles.EmitSmokeParticle(null, Vector3.zero);
 		particles.Clear();
@@ -375,8 +379,9 @@ public class GameplayTests
 		Touch(brick, b.head);
 		Assert.Equal(1, Played(brick.brickSound));
 		GameObject camera = new GameObject("Camera");
+		camera.AddComponent<Camera>();
 		camera.AddComponent<DrawGridLine>();
-		camera.SendMessage("OnPostRender");
+		Run(0.02f);
 		Assert.Equal(121 + 81, GL.lines.Count);
 		FPSComponent fps = camera.AddComponent<FPSComponent>();
 		for (int i = 0; i < 40; i++) EngineHost.Step(1f / 35f);
@@ -426,6 +431,21 @@ public class GameplayTests
 		Assert.Equal(Vector3.zero, a.head.rigidbody.velocity);
 		Assert.Equal(Vector3.zero, b.spine1.rigidbody.velocity);
 		Assert.Equal(0, Count("Blood") + Played(gc.swordSound));
+	}
+
+	[Fact]
+	public void FullHand_OrDeadFighter_LeavesTheWeaponLoose()
+	{
+		Begin();
+		BaseWeapon sword = Held(WeaponType.Sword);
+		BaseWeapon axe = Weapon(WeaponType.Axe);
+		Touch(axe, a.downArmR);
+		Assert.Same(sword, a.rightWpn);
+		Assert.Null(axe.transform.parent);
+		b.Hit(100f, b.head);
+		Touch(axe, b.downArmL);
+		Assert.Null(b.leftWpn);
+		Assert.Null(axe.transform.parent);
 	}
 
 	[Fact]

@@ -210,7 +210,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Versus_BoxingArena_GreysTheFightersAndArmsBoth()
+	public void Boxing_VersusAndCampaign_ArmBothHandsWithGloves()
 	{
 		LaunchWith(1000);
 		MenuScene.Do("TwoPlayers");
@@ -225,6 +225,7 @@ public class MenuTests
 		Assert.Equal(GameModes.Mode.Boxing, Data.VersusMapMode);
 		Assert.Equal((BaseWeapon.WeaponType.Boxing, BaseWeapon.WeaponType.Boxing, -1), (Data.Player2.leftHand, Data.Player2.rightHand, Data.Player2.costume));
 		Assert.Equal(new Vector2(20, -7), Data.Player2.spawnPosition);
+		Assert.All(Data.GameMode[(int)GameModes.Mode.Boxing].listMap.SelectMany(m => m.players), p => Assert.Equal((BaseWeapon.WeaponType.Boxing, BaseWeapon.WeaponType.Boxing, -1), (p.leftHand, p.rightHand, p.costume)));
 	}
 
 	[Fact]

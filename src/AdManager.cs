@@ -6,7 +6,7 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Ad manager kept alive across scenes. It tracks how many ads were watched today in PlayerPrefs
-/// key "adsunity", stored as "&lt;year&gt;&lt;month&gt;&lt;day&gt;:&lt;count&gt;".
+/// key "adsunity", stored as "&lt;year&gt;-&lt;month&gt;-&lt;day&gt;:&lt;count&gt;".
 /// </summary>
 public class AdManager : MonoBehaviour
 {
@@ -40,14 +40,14 @@ public class AdManager : MonoBehaviour
         if (adsunity.Equals(string.Empty))
         {
             numbercalladsunity = 0;
-            // The day part joins year, month and day with no padding or separator, so the stored
+            // The day part joins year, month and day with "-" between them, so the stored
             // value is those three numbers followed by ":0".
-            string s1 = System.DateTime.Now.Year + string.Empty + System.DateTime.Now.Month + string.Empty + System.DateTime.Now.Day + ":0";
+            string s1 = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + ":0";
             PlayerPrefs.SetString("adsunity", s1);
         }
         else
         {
-            string mydatenow = System.DateTime.Now.Year + string.Empty + System.DateTime.Now.Month + string.Empty + System.DateTime.Now.Day;
+            string mydatenow = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day;
             // A stored count is kept only if its day part matches today. An entry from any other
             // day is reset to zero.
             if (mydatenow.Equals(adsunity.Split(':')[0]))
@@ -58,7 +58,7 @@ public class AdManager : MonoBehaviour
             else
             {
                 numbercalladsunity = 0;
-                string s1 = System.DateTime.Now.Year + string.Empty + System.DateTime.Now.Month + string.Empty + System.DateTime.Now.Day + ":0";
+                string s1 = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + ":0";
                 PlayerPrefs.SetString("adsunity", s1);
             }
         }
@@ -105,7 +105,7 @@ public class AdManager : MonoBehaviour
                 // The count goes up and is saved before the reward is chosen. With a count of 4 a
                 // finished ad pays 50. From the fifth ad of the day (count 5) it pays 10.
                 numbercalladsunity++;
-                string s1 = System.DateTime.Now.Year + string.Empty + System.DateTime.Now.Month + string.Empty + System.DateTime.Now.Day + ":" + numbercalladsunity;
+                string s1 = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + ":" + numbercalladsunity;
                 PlayerPrefs.SetString("adsunity", s1);
                 int addcoin = 50;
                 if(FindObjectOfType<AdManager>().numbercalladsunity>= 5)
@@ -127,7 +127,7 @@ public class AdManager : MonoBehaviour
                 // Skipped ads also count toward the daily limit. They pay 10, or 5 from the fifth
                 // ad on.
                 numbercalladsunity++;
-                string s2 = System.DateTime.Now.Year + string.Empty + System.DateTime.Now.Month + string.Empty + System.DateTime.Now.Day + ":" + numbercalladsunity;
+                string s2 = System.DateTime.Now.Year + "-" + System.DateTime.Now.Month + "-" + System.DateTime.Now.Day + ":" + numbercalladsunity;
                 PlayerPrefs.SetString("adsunity", s2);
                 int addcoin1 = 10;
                 if (FindObjectOfType<AdManager>().numbercalladsunity >= 5)

@@ -380,6 +380,14 @@ public class MenuGame : MonoBehaviour {
 					{
 						impediment = 4 ;
 					}
+					else if(data.listimpediment[0] == 1 || data.listimpediment[0] == 2)
+					{
+						impediment = data.listimpediment[0]+4 ;
+					}
+					else if(data.listimpediment[0] == 8)
+					{
+						impediment = 10 ;
+					}
 					else if(data.listimpediment[0]+3 >= 5)
 					{
 						impediment = data.listimpediment[0]+3 ;
@@ -600,6 +608,7 @@ public class MenuGame : MonoBehaviour {
 		}
 		impediment = 0 ;
 		data.mapSpike = 0 ;
+		data.listimpediment.Clear();
 		RefreshData ();
 	}
 	private void UpArena()
@@ -610,6 +619,7 @@ public class MenuGame : MonoBehaviour {
 		}
 		impediment = 0 ;
 		data.mapSpike = 0 ;
+		data.listimpediment.Clear();
 		RefreshData ();
 	}
 	
@@ -1427,6 +1437,7 @@ public class MenuGame : MonoBehaviour {
 		data.OpenModeIndex = -1;
 		data.OpenMapIndex = -1;
 		data.loadMode = 2;
+		data.listimpediment.Clear();
 		if (mapType == 3) {
 
 			player1.leftHand = BaseWeapon.WeaponType.Boxing;
@@ -1489,6 +1500,18 @@ public class MenuGame : MonoBehaviour {
 				else if (impediment == 7)
 				{
 					data.listimpediment.Add(4) ;
+				}
+				else if (impediment == 8)
+				{
+					data.listimpediment.Add(5) ;
+				}
+				else if (impediment == 9)
+				{
+					data.listimpediment.Add(6) ;
+				}
+				else if (impediment == 10)
+				{
+					data.listimpediment.Add(8) ;
 				}
 			}
 		}

@@ -4,7 +4,7 @@ public class MusicBox : MonoBehaviour {
 
 	// Music
 	public AudioClip[] track;
-	private int currentID;
+	private int currentID = -1;
 	private AudioSource audioTrack;
     
     private GameOptions options;

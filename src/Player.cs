@@ -94,7 +94,6 @@ public class Player : MonoBehaviour {
             modeUnlock[i] = 0;
         }
         // Mở hết map
-        mapStar.Clear();
 
         for(int i = 0; i < data.GameMode.Length; i ++)
         {

@@ -355,13 +355,13 @@ public class GameplayTests
 		MusicBox music = box.AddComponent<MusicBox>();
 		music.track = new[] { new AudioClip { name = "One" }, new AudioClip { name = "Two" } };
 		Run(0.02f);
-		Assert.Equal("Two", source.clip.name);
+		Assert.Equal("One", source.clip.name);
 		gc.isWaiting = true;
 		Run(1.1f);
-		Assert.Equal("Two", source.clip.name);
+		Assert.Equal("One", source.clip.name);
 		gc.isWaiting = false;
 		Run(0.02f);
-		Assert.Equal("One", source.clip.name);
+		Assert.Equal("Two", source.clip.name);
 		GameOptions.instance.isOnSound = false;
 		gc.PlaySwordSound();
 		Assert.Equal(0, Played(gc.swordSound));

@@ -11,7 +11,7 @@ public class MenuTests
 {
 	private static readonly string Prefs = Path.Combine(Path.GetTempPath(), "menu-tests-prefs.json");
 	private static readonly string Today = DateTime.Today.Day + ":" + DateTime.Today.Month + ":" + DateTime.Today.Year;
-	private static readonly string AdDay = DateTime.Now.Year + string.Empty + DateTime.Now.Month + DateTime.Now.Day;
+	private static readonly string AdDay = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day;
 
 	private static MenuGame Game { get { return MenuScene.Game; } }
 	private static Player Player { get { return UnityEngine.Object.FindObjectOfType<Player>(); } }
@@ -239,6 +239,31 @@ public class MenuTests
 		MenuScene.Do("LoadVersus");
 		Assert.Equal(2, Data.shapemap);
 		Assert.Equal(new[] { 2 }, Data.listimpediment);
+	}
+
+	[Fact]
+	public void Versus_TrapChoice_ComesBackAsChosenAndIsHandedOnOnce()
+	{
+		LaunchWith(1000);
+		MenuScene.Do("TwoPlayers");
+		for (int i = 0; i < 6; i++) MenuScene.Do("UpTrap");
+		string trap = Text(Game.TwoPlayersVersus, 0, 7, 0);
+		MenuScene.Do("LoadVersus");
+		Assert.Equal(new[] { 2 }, Data.listimpediment);
+		Action back = () => { Data.StartLoadID = 3; Application.LoadLevel("Menu"); MenuScene.Run(1f); };
+		back();
+		Assert.Equal(trap, Text(Game.TwoPlayersVersus, 0, 7, 0));
+		MenuScene.Do("LoadVersus");
+		Assert.Equal(new[] { 2 }, Data.listimpediment);
+		back();
+		MenuScene.Do("UpArena");
+		MenuScene.Do("LoadVersus");
+		Assert.Empty(Data.listimpediment);
+		back();
+		MenuScene.Do("DownArena");
+		for (int i = 0; i < 10; i++) MenuScene.Do("UpTrap");
+		MenuScene.Do("LoadVersus");
+		Assert.Equal(new[] { 8 }, Data.listimpediment);
 	}
 
 	[Fact]

@@ -307,7 +307,7 @@ public class BaseWeapon : MonoBehaviour
 						return;
 					}
 					// Every weapon type deals a flat 10 damage per hit.
-					component.stickman.Hit(10f, component);
+					component.stickman.Hit(WEAPON_DAMAGE, component);
 					component.SlowTime();
 					GameplayControl.instance.CreateParticle(GameplayControl.instance.bloodP, vector, 3f, -1);
 					if (type == WeaponType.Axe || type == WeaponType.Sword || type == WeaponType.Dagger)

@@ -26,15 +26,15 @@ public class DrawGridLine : MonoBehaviour
 	{
 		GL.Begin(GL.LINES);
 		GL.Color(Color.grey);
-		for (int i = -240; i <= 240; i += 4)
+		for (int i = -RIGHT; i <= RIGHT; i += FIXED_GRID_SPACE)
 		{
-			GL.Vertex(new Vector3(i, 160f, 50f));
-			GL.Vertex(new Vector3(i, -160f, 50f));
+			GL.Vertex(new Vector3(i, TOP, FIXED_Z));
+			GL.Vertex(new Vector3(i, -TOP, FIXED_Z));
 		}
-		for (int j = -160; j <= 160; j += 4)
+		for (int j = -TOP; j <= TOP; j += FIXED_GRID_SPACE)
 		{
-			GL.Vertex(new Vector3(240f, j, 50f));
-			GL.Vertex(new Vector3(-240f, j, 50f));
+			GL.Vertex(new Vector3(RIGHT, j, FIXED_Z));
+			GL.Vertex(new Vector3(-RIGHT, j, FIXED_Z));
 		}
 		GL.End();
 	}

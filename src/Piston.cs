@@ -76,7 +76,7 @@ public class Piston : MonoBehaviour
             }
             else
             {
-                float step = 1f * Time.deltaTime;
+                float step = speed * Time.deltaTime;
                 transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0, transform.localPosition.y, 0), step);
             }
             if (issleep && Time.time - timesleep > 5f)
@@ -96,7 +96,7 @@ public class Piston : MonoBehaviour
             }
             else
             {
-                float step = 1f * Time.deltaTime;
+                float step = speed * Time.deltaTime;
                 transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(distance, transform.localPosition.y, 0), step);
             }
             if (issleep && Time.time - timesleep > 5f)
@@ -116,7 +116,7 @@ public class Piston : MonoBehaviour
             }
             else
             {
-                float step = 1f * Time.deltaTime;
+                float step = speed * Time.deltaTime;
                 transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0, transform.localPosition.y, 0), step);
             }
             if (issleep && Time.time - timesleep > 5f)

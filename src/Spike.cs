@@ -25,7 +25,7 @@ public class Spike : MonoBehaviour
 		}
 		Vector3 point = other.contacts[0].point;
 		component.StartPush((component.stickman.head.transform.position - point).normalized, point, 0.25f);
-		component.stickman.Hit(5f, component);
+		component.stickman.Hit(SPIKE_DAMAGE, component);
 		GameplayControl.instance.CreateParticle(GameplayControl.instance.bloodP, point, 3f, -1);
 		GameplayControl.instance.PlaySwordSound();
 	}

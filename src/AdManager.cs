@@ -64,7 +64,7 @@ public class AdManager : MonoBehaviour
         }
 		// The PlayerPrefs read above runs before this check, so a duplicate reads the count and
 		// then destroys itself.
-		if ((bool)mInstance)
+		if (mInstance)
 		{
 			Destroy(base.gameObject);
 		}

@@ -37,7 +37,6 @@ public class Boxing : MonoBehaviour {
     void PlayAnimation()
     {
         Debug.Log("play animation");
-        Hashtable args = new Hashtable();
         iTween.MoveTo(gameObject, new Vector3(transform.position.x - 3.6f, transform.position.y, transform.position.z), 0.5f);
     }
 }

@@ -27,7 +27,7 @@ public class FPSComponent : MonoBehaviour
 			float timeSpan = Time.realtimeSinceStartup - lastTime;
 			int frameCount = Time.frameCount - lastFrameCount;
 			// The frame rate is measured over real time, so it is unaffected by Time.timeScale.
-			int targetFrameRate = Mathf.RoundToInt((float)frameCount / timeSpan);
+			int targetFrameRate = Mathf.RoundToInt(frameCount / timeSpan);
 			if (targetFrameRate != 0)
 			{
 				// Holds 70 divided by the measured rate, using integer division, not the frame

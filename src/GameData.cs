@@ -61,8 +61,7 @@ public class GameData : MonoBehaviour
     public void callloadmap()
     {
         TextAsset textAsset = (TextAsset)Resources.Load("data_map", typeof(TextAsset));
-        string wellFormedJsonString = textAsset.text;
-        readJson(wellFormedJsonString);
+        readJson(textAsset.text);
     }
 	private void readJson(string data)
 	{
@@ -79,7 +78,6 @@ public class GameData : MonoBehaviour
 			{
 				JSONNode jSONNode = asArray2[j];
 				int asInt = jSONNode["id"].AsInt;
-				int mapOrder = j;
 				int shape = jSONNode["shape"].AsInt;
                 int spike = jSONNode["spike"].AsInt;
 				// Each map needs at least three "star" entries. Only the first three are read.
@@ -104,7 +102,7 @@ public class GameData : MonoBehaviour
 				for (int k = 0; k < props.Count; k++)
 				{
 					JSONNode jSONNode16 = props[k];
-                    listprops.Add((string)jSONNode16["pr"]);
+                    listprops.Add(jSONNode16["pr"]);
 				}
 
 				List<StickManDesc> list2 = new List<StickManDesc>();
@@ -120,7 +118,7 @@ public class GameData : MonoBehaviour
 				}
 				// The file's "id" is separate from the mode index i and the order j, which both
 				// come from array positions.
-				MapData item2 = new MapData(shape,listimpediments,listprops, asInt, i, mapOrder, star, star2, star3, list2,spike);
+				MapData item2 = new MapData(shape,listimpediments,listprops, asInt, i, j, star, star2, star3, list2,spike);
 				list.Add(item2);
 			}
 			GameMode[i] = new GameModes(list, i, options);

@@ -16,7 +16,7 @@ public class GameOptions : MonoBehaviour {
         isOnMusic = true;
         isReplay = false;
         //Info joystick
-        isLeftJoyStick = PlayerPrefs.GetInt("joystick", 1) == 1 ? true : false;
+        isLeftJoyStick = PlayerPrefs.GetInt("joystick", 1) == 1;
         //Tut 
         isOpenTut = true;
         initlanguage();

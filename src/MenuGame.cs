@@ -71,7 +71,7 @@ public class MenuGame : MonoBehaviour {
 		scrView.GetComponent<UIScrollView> ().onDragFinished += DoneDrag ;
 		centerChild = scrView.transform.GetChild(0).GetComponent<UICenterOnChild>();
 
-		centerChild.GetComponent<UICenterOnChild> ().onFinished += DoneSpring ;
+		centerChild.onFinished += DoneSpring ;
 
 
 		SwitchScreenByID(data.StartLoadID);
@@ -426,13 +426,13 @@ public class MenuGame : MonoBehaviour {
 
 		if (mapType == 3)
 		{
-			SetSlideData(leftWeaponLbl1 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()), (int)5 , 10 , false , -1);
-			SetSlideData(rightWeaponLbl1 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , (int)5 , 10 , false , -1);
-			SetSlideData(leftWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , (int)5 , 11 , false , -1);
-			SetSlideData(rightWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , (int)5 , 11 , false , -1);
-			SetSlideData (stickManLbl1, modelplugin.Share.languagemode.languages[CostumeNameDes[0]].getLanguage(options.getlanguage()), (int)-1 , 11 , false , -1);
-			SetSlideData (stickManLbl2, modelplugin.Share.languagemode.languages[CostumeNameDes[0]].getLanguage(options.getlanguage()), (int)-1, 11, false , -1);
-			SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesPolygons[0]].getLanguage(options.getlanguage()), (int)-1 , TrapDesPolygons.Length-1 , false , 0);
+			SetSlideData(leftWeaponLbl1 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()), 5 , 10 , false , -1);
+			SetSlideData(rightWeaponLbl1 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , 5 , 10 , false , -1);
+			SetSlideData(leftWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , 5 , 11 , false , -1);
+			SetSlideData(rightWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[6]].getLanguage(options.getlanguage()) , 5 , 11 , false , -1);
+			SetSlideData (stickManLbl1, modelplugin.Share.languagemode.languages[CostumeNameDes[0]].getLanguage(options.getlanguage()), -1 , 11 , false , -1);
+			SetSlideData (stickManLbl2, modelplugin.Share.languagemode.languages[CostumeNameDes[0]].getLanguage(options.getlanguage()), -1, 11, false , -1);
+			SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesPolygons[0]].getLanguage(options.getlanguage()), -1 , TrapDesPolygons.Length-1 , false , 0);
 		}
 		else
 		{
@@ -440,24 +440,24 @@ public class MenuGame : MonoBehaviour {
 			SetSlideData(rightWeaponLbl1 , modelplugin.Share.languagemode.languages[WeaponNameDes[(int)player1.rightHand+1 ]].getLanguage(options.getlanguage()) , (int)player1.rightHand , 11 , false , -1);
 			SetSlideData(leftWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[(int)player2.leftHand + 1]].getLanguage(options.getlanguage()) , (int)player2.leftHand , 11 , false , -1);
 			SetSlideData(rightWeaponLbl2 , modelplugin.Share.languagemode.languages[WeaponNameDes[(int)player2.rightHand + 1]].getLanguage(options.getlanguage()) , (int)player2.rightHand , 11 , false , -1);
-			SetSlideData(stickManLbl1, modelplugin.Share.languagemode.languages[CostumeNameDes[player1.costume + 1]].getLanguage(options.getlanguage()), (int)player1.costume , 11 , false , -1);
-			SetSlideData(stickManLbl2, modelplugin.Share.languagemode.languages[CostumeNameDes[player2.costume + 1]].getLanguage(options.getlanguage()), (int)player2.costume, 11, false , -1);
+			SetSlideData(stickManLbl1, modelplugin.Share.languagemode.languages[CostumeNameDes[player1.costume + 1]].getLanguage(options.getlanguage()), player1.costume , 11 , false , -1);
+			SetSlideData(stickManLbl2, modelplugin.Share.languagemode.languages[CostumeNameDes[player2.costume + 1]].getLanguage(options.getlanguage()), player2.costume, 11, false , -1);
 			if(mapType == 2)
 			{
-				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesCircle[impediment]].getLanguage(options.getlanguage()), (int)impediment , TrapDesCircle.Length-1 , false , 0);
+				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesCircle[impediment]].getLanguage(options.getlanguage()), impediment , TrapDesCircle.Length-1 , false , 0);
 			}
 			else if(mapType == 1 )
 			{
-				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesPolygons[impediment]].getLanguage(options.getlanguage()), (int)impediment , TrapDesPolygons.Length-1 , false , 0);
+				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesPolygons[impediment]].getLanguage(options.getlanguage()), impediment , TrapDesPolygons.Length-1 , false , 0);
 			}
 			else
 			{
-				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesRectangle[impediment]].getLanguage(options.getlanguage()), (int)impediment , TrapDesRectangle.Length-1 , false ,0);
+				SetSlideData(trapsLbl , modelplugin.Share.languagemode.languages[TrapDesRectangle[impediment]].getLanguage(options.getlanguage()), impediment , TrapDesRectangle.Length-1 , false ,0);
 			}
 		}
 		
 		
-		SetSlideData (arenaLbl, modelplugin.Share.languagemode.languages[ArenaNameDes[mapType]].getLanguage(options.getlanguage()), (int)mapType, 3, true , 0);
+		SetSlideData (arenaLbl, modelplugin.Share.languagemode.languages[ArenaNameDes[mapType]].getLanguage(options.getlanguage()), mapType, 3, true , 0);
 		
 	}
 	
@@ -1257,7 +1257,7 @@ public class MenuGame : MonoBehaviour {
 	
 	private void CreateGameModeItem(int index, Sprite spr, string modeName, Transform parent , GameObject script)
 	{
-		GameObject tmp = Instantiate (GameModeItem as GameObject);
+		GameObject tmp = Instantiate (GameModeItem);
 		tmp.transform.parent = parent;
 		tmp.transform.localScale = Vector3.one;
 		tmp.transform.localPosition = new Vector3 (512 * index, 0, 0);
@@ -1355,7 +1355,7 @@ public class MenuGame : MonoBehaviour {
 			break;
 		}
 		for (int i = 0; i < list.Count; i++) {
-			GameObject tmp = Instantiate (LevelItem as GameObject);
+			GameObject tmp = Instantiate (LevelItem);
 			tmp.transform.parent =  LevelChooser.transform.GetChild (0).transform.GetChild (1);
 			tmp.transform.localScale = Vector3.one;
 			float posX = (i%5 - 2) * 200 ;

@@ -10,7 +10,7 @@ public class MusicBox : MonoBehaviour {
     private GameOptions options;
 	void Awake () {
 		audioTrack = GetComponent<AudioSource>();
-        options = FindObjectOfType<GameOptions>().GetComponent<GameOptions>();
+        options = FindObjectOfType<GameOptions>();
         audioTrack.clip = null;
 	}
 

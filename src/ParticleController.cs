@@ -17,7 +17,7 @@ public class ParticleController : MonoBehaviour
     private void EmitParticle(GameObject obj, Transform parent, Vector3 position, float duration = 1.0f)
     {
         //Create
-        GameObject clone = (GameObject)Instantiate(obj);
+        GameObject clone = Instantiate(obj);
         clone.transform.parent = parent;
         clone.transform.localPosition = position;
         clone.transform.localScale = Vector3.one;

@@ -66,12 +66,12 @@ public class AdManager : MonoBehaviour
 		// then destroys itself.
 		if (mInstance)
 		{
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else
 		{
 			mInstance = this;
-			DontDestroyOnLoad(base.gameObject);
+			DontDestroyOnLoad(gameObject);
 		}
 	}
 

@@ -124,16 +124,16 @@ public class BaseWeapon : MonoBehaviour
 
 	public void SetColor(Color32 color)
 	{
-		for (int i = 0; i < base.transform.childCount; i++)
+		for (int i = 0; i < transform.childCount; i++)
 		{
-			base.transform.GetChild(i).GetComponent<Renderer>().material.color = color;
+			transform.GetChild(i).GetComponent<Renderer>().material.color = color;
 		}
 	}
 
 	public void SetToStickMan(StickMan stickman, StickManPart part)
 	{
 		// The weapon is never attached to a missing or dead fighter.
-		if (!(stickman == null) && !(stickman.currentHealth <= 0f))
+		if (stickman != null && !(stickman.currentHealth <= 0f))
 		{
 			// The collider stays off while the weapon is moved and jointed, and is turned back on
 			// once the joint exists.
@@ -143,10 +143,10 @@ public class BaseWeapon : MonoBehaviour
 				handle.enabled = false;
 			}
 			this.stickman = stickman;
-			base.transform.parent = part.transform;
-			base.transform.localEulerAngles = Vector3.zero;
-			base.transform.localPosition = new Vector3(0f, -2.35f, 0f);
-			joint = base.gameObject.AddComponent<HingeJoint>();
+			transform.parent = part.transform;
+			transform.localEulerAngles = Vector3.zero;
+			transform.localPosition = new Vector3(0f, -2.35f, 0f);
+			joint = gameObject.AddComponent<HingeJoint>();
 			joint.connectedBody = part.rigidbody;
 			joint.anchor = Vector3.zero;
 			joint.axis = Vector3.forward;
@@ -167,7 +167,7 @@ public class BaseWeapon : MonoBehaviour
 				damper = part.GetComponent<HingeJoint>().spring.damper
 			};
 			joint.enablePreprocessing = false;
-			vrigidbody = base.GetComponent<Rigidbody>();
+			vrigidbody = GetComponent<Rigidbody>();
 			// Keeps the weapon in the play plane: it never moves in Z and rotates only about Z.
 			vrigidbody.constraints = RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
 			vcollider.enabled = true;
@@ -206,8 +206,8 @@ public class BaseWeapon : MonoBehaviour
 		Invoke("Flying", 0.25f);
 		ExecuteIgnoreCollider(false);
 		stickman = null;
-		UnityEngine.Object.Destroy(joint);
-		base.transform.parent = null;
+		Destroy(joint);
+		transform.parent = null;
 	}
 
 	private void Flying()
@@ -217,7 +217,7 @@ public class BaseWeapon : MonoBehaviour
 
 	private void ExecuteIgnoreCollider(bool state)
 	{
-		if (!(stickman == null))
+		if (stickman != null)
 		{
 			Physics.IgnoreCollision(vcollider, stickman.head.collider, state);
 			Physics.IgnoreCollision(vcollider, stickman.spine1.collider, state);
@@ -252,13 +252,13 @@ public class BaseWeapon : MonoBehaviour
 		{
 			return;
 		}
-		StickManPart component = other.gameObject.GetComponent<StickManPart>();
-		if (component == null)
+		StickManPart part = other.gameObject.GetComponent<StickManPart>();
+		if (part == null)
 		{
 			// Tagged objects without a StickManPart find their part through DLCCharacterSpring.
-			component = other.gameObject.GetComponent<DLCCharacterSpring>().getOwner();
+			part = other.gameObject.GetComponent<DLCCharacterSpring>().getOwner();
 		}
-		if (!(component == null))
+		if (part != null)
 		{
 			if (stickman == null)
 			{
@@ -266,50 +266,50 @@ public class BaseWeapon : MonoBehaviour
 				{
 					return;
 				}
-				if (component.partName.Equals("DownArmL"))
+				if (part.partName.Equals("DownArmL"))
 				{
 					// A brick loses its Bricks behaviour once picked up.
-					if (type == WeaponType.Brick && base.gameObject.GetComponent<Bricks>() != null)
+					if (type == WeaponType.Brick && gameObject.GetComponent<Bricks>() != null)
 					{
-						UnityEngine.Object.Destroy(base.gameObject.GetComponent<Bricks>());
+						Destroy(gameObject.GetComponent<Bricks>());
 					}
-					component.stickman.setWeaponToLeft(this);
+					part.stickman.setWeaponToLeft(this);
 				}
-				else if (component.partName.Equals("DownArmR"))
+				else if (part.partName.Equals("DownArmR"))
 				{
-					if (type == WeaponType.Brick && base.gameObject.GetComponent<Bricks>() != null)
+					if (type == WeaponType.Brick && gameObject.GetComponent<Bricks>() != null)
 					{
-						UnityEngine.Object.Destroy(base.gameObject.GetComponent<Bricks>());
+						Destroy(gameObject.GetComponent<Bricks>());
 					}
-					component.stickman.setWeaponToRight(this);
+					part.stickman.setWeaponToRight(this);
 				}
 			}
 			else
 			{
 				// No effect on the wielder's own body, when either fighter is dead, or between two
 				// non-player fighters.
-				if (stickman == component.stickman || stickman.currentHealth <= 0f || component.stickman.currentHealth <= 0f || (!stickman.isPlayer && !component.stickman.isPlayer))
+				if (stickman == part.stickman || stickman.currentHealth <= 0f || part.stickman.currentHealth <= 0f || (!stickman.isPlayer && !part.stickman.isPlayer))
 				{
 					return;
 				}
-				Vector3 vector = other.contacts[0].point;
+				Vector3 point = other.contacts[0].point;
 				// A pistol's wielder is not pushed back. The struck part is always pushed.
 				if (type != WeaponType.Pistol)
 				{
-					StartPush((stickman.head.transform.position - vector).normalized, vector, 0.25f);
+					StartPush((stickman.head.transform.position - point).normalized, point, 0.25f);
 				}
-				component.StartPush((component.rigidbody.position - vector).normalized, vector, 0.25f);
-				if (component.canGetHit)
+				part.StartPush((part.rigidbody.position - point).normalized, point, 0.25f);
+				if (part.canGetHit)
 				{
 					// A shield hit still gets the pushes above but takes no damage.
-					if (component.stickman.ShieldHit())
+					if (part.stickman.ShieldHit())
 					{
 						return;
 					}
 					// Every weapon type deals a flat 10 damage per hit.
-					component.stickman.Hit(WEAPON_DAMAGE, component);
-					component.SlowTime();
-					GameplayControl.instance.CreateParticle(GameplayControl.instance.bloodP, vector, 3f, -1);
+					part.stickman.Hit(WEAPON_DAMAGE, part);
+					part.SlowTime();
+					GameplayControl.instance.CreateParticle(GameplayControl.instance.bloodP, point, 3f, -1);
 					if (type == WeaponType.Axe || type == WeaponType.Sword || type == WeaponType.Dagger)
 					{
 						GameplayControl.instance.PlaySwordSound();
@@ -318,16 +318,16 @@ public class BaseWeapon : MonoBehaviour
 					{
 						GameplayControl.instance.PlayPunchSound();
 					}
-					string text = HitString(component.partName);
+					string text = HitString(part.partName);
 					// Integer Random.Range excludes its maximum, so the label offset is x in
 					// -10..9 and y in 5..9.
-					Vector3 direction = new Vector3(UnityEngine.Random.Range(-10, 10), UnityEngine.Random.Range(5, 10), 0f);
-					GameplayControl.instance.CreateText(text, Color.red, vector + direction, 0, 0f, -1f, 0f, 0f);
+					Vector3 offset = new Vector3(UnityEngine.Random.Range(-10, 10), UnityEngine.Random.Range(5, 10), 0f);
+					GameplayControl.instance.CreateText(text, Color.red, point + offset, 0, 0f, -1f, 0f, 0f);
 				}
 				else
 				{
 					GameplayControl.instance.PlayBlockSound();
-					GameplayControl.instance.CreateParticle(GameplayControl.instance.smokeP, vector, 0.5f, -2);
+					GameplayControl.instance.CreateParticle(GameplayControl.instance.smokeP, point, 0.5f, -2);
 				}
 			}
 		}
@@ -399,17 +399,17 @@ public class BaseWeapon : MonoBehaviour
 
 	private void StartBullet()
 	{
-		if (!(stickman == null) && !GameplayControl.instance.isWaiting)
+		if (stickman != null && !GameplayControl.instance.isWaiting)
 		{
 			// Child 2 is cloned as the bullet and spawned at child 3, which is also the muzzle
 			// flash. Velocity is 50 times the vector from child 1 to child 3, so bullet speed
 			// scales with their distance apart.
-			GameObject gameObject = UnityEngine.Object.Instantiate(base.transform.GetChild(2).gameObject, base.transform.GetChild(3).position, base.transform.rotation);
+			GameObject bullet = Instantiate(transform.GetChild(2).gameObject, transform.GetChild(3).position, transform.rotation);
 			StartCoroutine(startMuzzle(0.05f));
 			GameplayControl.instance.PlayShootSound();
-			Vector3 vector = base.transform.GetChild(3).position - base.transform.GetChild(1).position;
-			gameObject.GetComponent<Rigidbody>().velocity = 50f * vector;
-			gameObject.gameObject.SetActive(true);
+			Vector3 direction = transform.GetChild(3).position - transform.GetChild(1).position;
+			bullet.GetComponent<Rigidbody>().velocity = 50f * direction;
+			bullet.SetActive(true);
 		}
 	}
 
@@ -422,14 +422,14 @@ public class BaseWeapon : MonoBehaviour
 		OnCollisionEnter(other);
 		if (type == WeaponType.Pistol)
 		{
-			UnityEngine.Object.Destroy(part.gameObject);
+			Destroy(part.gameObject);
 		}
 	}
 
 	private IEnumerator startMuzzle(float delayTime)
 	{
-		base.transform.GetChild(3).gameObject.SetActive(true);
+		transform.GetChild(3).gameObject.SetActive(true);
 		yield return new WaitForSeconds(delayTime);
-		base.transform.GetChild(3).gameObject.SetActive(false);
+		transform.GetChild(3).gameObject.SetActive(false);
 	}
 }

@@ -27,13 +27,13 @@ public class FPSComponent : MonoBehaviour
 			float timeSpan = Time.realtimeSinceStartup - lastTime;
 			int frameCount = Time.frameCount - lastFrameCount;
 			// The frame rate is measured over real time, so it is unaffected by Time.timeScale.
-			int targetFrameRate = Mathf.RoundToInt(frameCount / timeSpan);
-			if (targetFrameRate != 0)
+			int frameRate = Mathf.RoundToInt(frameCount / timeSpan);
+			if (frameRate != 0)
 			{
 				// Holds 70 divided by the measured rate, using integer division, not the frame
 				// rate itself. For example 35 fps gives 2, and anything above 70 gives 0. The zero
 				// check prevents division by zero.
-				FramesPerSec = 70 / targetFrameRate;
+				FramesPerSec = 70 / frameRate;
 			}
 		}
 	}

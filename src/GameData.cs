@@ -39,7 +39,7 @@ public class GameData : MonoBehaviour
 	{
 		// GameOptions must already be in the scene, because it is passed into every MapRequirement
 		// and GameModes built while parsing.
-		options = Object.FindObjectOfType<GameOptions>();
+		options = FindObjectOfType<GameOptions>();
         // Parsing runs in Awake, before Start's duplicate check, so a duplicate also parses before
         // it is destroyed.
         callloadmap();
@@ -49,12 +49,12 @@ public class GameData : MonoBehaviour
 	{
 		if (instance == null)
 		{
-			Object.DontDestroyOnLoad(base.gameObject);
+			DontDestroyOnLoad(gameObject);
 			instance = this;
 		}
 		else if (instance != this)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -67,61 +67,61 @@ public class GameData : MonoBehaviour
 	{
 		// Expected shape: {"map":[[map, ...], ...]}. The outer index is the mode and the inner
 		// index is the map's order within that mode.
-		JSONArray asArray = JSON.Parse(data)["map"].AsArray;
-		GameMode = new GameModes[asArray.Count];
+		JSONArray modes = JSON.Parse(data)["map"].AsArray;
+		GameMode = new GameModes[modes.Count];
 
-		for (int i = 0; i < asArray.Count; i++)
+		for (int i = 0; i < modes.Count; i++)
 		{
-			JSONArray asArray2 = asArray[i].AsArray;
-			List<MapData> list = new List<MapData>();
-			for (int j = 0; j < asArray2.Count; j++)
+			JSONArray maps = modes[i].AsArray;
+			List<MapData> listMap = new List<MapData>();
+			for (int j = 0; j < maps.Count; j++)
 			{
-				JSONNode jSONNode = asArray2[j];
-				int asInt = jSONNode["id"].AsInt;
-				int shape = jSONNode["shape"].AsInt;
-                int spike = jSONNode["spike"].AsInt;
+				JSONNode mapNode = maps[j];
+				int id = mapNode["id"].AsInt;
+				int shape = mapNode["shape"].AsInt;
+                int spike = mapNode["spike"].AsInt;
 				// Each map needs at least three "star" entries. Only the first three are read.
-				JSONArray asArray3 = jSONNode["star"].AsArray;
-				JSONNode jSONNode2 = asArray3[0];
-				MapRequirement star = new MapRequirement(jSONNode2["sid"].AsInt, jSONNode2["number"].AsInt, options);
-				JSONNode jSONNode3 = asArray3[1];
-				MapRequirement star2 = new MapRequirement(jSONNode3["sid"].AsInt, jSONNode3["number"].AsInt, options);
-				JSONNode jSONNode4 = asArray3[2];
-				MapRequirement star3 = new MapRequirement(jSONNode4["sid"].AsInt, jSONNode4["number"].AsInt, options);
+				JSONArray stars = mapNode["star"].AsArray;
+				JSONNode starNode1 = stars[0];
+				MapRequirement star1 = new MapRequirement(starNode1["sid"].AsInt, starNode1["number"].AsInt, options);
+				JSONNode starNode2 = stars[1];
+				MapRequirement star2 = new MapRequirement(starNode2["sid"].AsInt, starNode2["number"].AsInt, options);
+				JSONNode starNode3 = stars[2];
+				MapRequirement star3 = new MapRequirement(starNode3["sid"].AsInt, starNode3["number"].AsInt, options);
 
 				List<int> listimpediments = new List<int>();
-				JSONArray impediment = jSONNode["impediment"].AsArray;
+				JSONArray impediment = mapNode["impediment"].AsArray;
 				for (int k = 0; k < impediment.Count; k++)
 				{
-					JSONNode jSONNode16 = impediment[k];
-					listimpediments.Add(jSONNode16["imid"].AsInt);
+					JSONNode impedimentNode = impediment[k];
+					listimpediments.Add(impedimentNode["imid"].AsInt);
 				}
 
 				List<string> listprops = new List<string>();
-				JSONArray props = jSONNode["props"].AsArray;
+				JSONArray props = mapNode["props"].AsArray;
 				for (int k = 0; k < props.Count; k++)
 				{
-					JSONNode jSONNode16 = props[k];
-                    listprops.Add(jSONNode16["pr"]);
+					JSONNode propNode = props[k];
+                    listprops.Add(propNode["pr"]);
 				}
 
-				List<StickManDesc> list2 = new List<StickManDesc>();
-				JSONArray asArray4 = jSONNode["players"].AsArray;
-				for (int l = 0; l < asArray4.Count; l++)
+				List<StickManDesc> players = new List<StickManDesc>();
+				JSONArray playerNodes = mapNode["players"].AsArray;
+				for (int l = 0; l < playerNodes.Count; l++)
 				{
-					JSONNode jSONNode5 = asArray4[l];
+					JSONNode playerNode = playerNodes[l];
 					// "x" and "y" are read as integers for this position.
-					Vector2 bulletStart = new Vector2(jSONNode5["x"].AsInt, jSONNode5["y"].AsInt);
+					Vector2 spawnPosition = new Vector2(playerNode["x"].AsInt, playerNode["y"].AsInt);
 					// Every fighter listed in a map is created as an enemy.
-					StickManDesc item = new StickManDesc(jSONNode5["bid"].AsInt, jSONNode5["name"].Value, (float)jSONNode5["size"].AsDouble, jSONNode5["costume"].AsInt, jSONNode5["hp"].AsInt, jSONNode5["difficult"].AsInt, jSONNode5["money"].AsInt, bulletStart, jSONNode5["weaponleft"].AsInt, jSONNode5["weaponright"].AsInt, jSONNode5["emit"].AsInt, jSONNode5["color"].Value, isEnemy: true);
-					list2.Add(item);
+					StickManDesc player = new StickManDesc(playerNode["bid"].AsInt, playerNode["name"].Value, (float)playerNode["size"].AsDouble, playerNode["costume"].AsInt, playerNode["hp"].AsInt, playerNode["difficult"].AsInt, playerNode["money"].AsInt, spawnPosition, playerNode["weaponleft"].AsInt, playerNode["weaponright"].AsInt, playerNode["emit"].AsInt, playerNode["color"].Value, isEnemy: true);
+					players.Add(player);
 				}
 				// The file's "id" is separate from the mode index i and the order j, which both
 				// come from array positions.
-				MapData item2 = new MapData(shape,listimpediments,listprops, asInt, i, j, star, star2, star3, list2,spike);
-				list.Add(item2);
+				MapData map = new MapData(shape,listimpediments,listprops, id, i, j, star1, star2, star3, players,spike);
+				listMap.Add(map);
 			}
-			GameMode[i] = new GameModes(list, i, options);
+			GameMode[i] = new GameModes(listMap, i, options);
 		}
 	}
 }

@@ -10,22 +10,22 @@ public class Spike : MonoBehaviour
 		{
 			return;
 		}
-		StickManPart component = other.gameObject.GetComponent<StickManPart>();
-		if (component == null || component.stickman == null)
+		StickManPart part = other.gameObject.GetComponent<StickManPart>();
+		if (part == null || part.stickman == null)
 		{
 			return;
 		}
-		if (component.stickman.ShieldHit())
+		if (part.stickman.ShieldHit())
 		{
 			return;
 		}
-		if (component.stickman.currentHealth <= 0f || !component.stickman.isAlive)
+		if (part.stickman.currentHealth <= 0f || !part.stickman.isAlive)
 		{
 			return;
 		}
 		Vector3 point = other.contacts[0].point;
-		component.StartPush((component.stickman.head.transform.position - point).normalized, point, 0.25f);
-		component.stickman.Hit(SPIKE_DAMAGE, component);
+		part.StartPush((part.stickman.head.transform.position - point).normalized, point, 0.25f);
+		part.stickman.Hit(SPIKE_DAMAGE, part);
 		GameplayControl.instance.CreateParticle(GameplayControl.instance.bloodP, point, 3f, -1);
 		GameplayControl.instance.PlaySwordSound();
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using WeaponType = BaseWeapon.WeaponType;
 
-/// <summary>The gameplay jobs G1..G7 on the stand-in engine, with objects laid out as the gameplay
+/// <summary>The gameplay jobs on the stand-in engine, with objects laid out as the gameplay
 /// prefabs would be, contacts delivered as the engine would, and the rules those jobs rest on.</summary>
 public class GameplayTests
 {
@@ -160,7 +160,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G1_WeaponPickup()
+	public void WeaponPickup()
 	{
 		Begin();
 		BaseWeapon sword = Weapon(WeaponType.Sword);
@@ -179,7 +179,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G2_WeaponHits()
+	public void WeaponHits()
 	{
 		Begin();
 		BaseWeapon sword = Held(WeaponType.Sword);
@@ -203,7 +203,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G3_Pistol()
+	public void Pistol()
 	{
 		Begin();
 		BaseWeapon pistol = Weapon(WeaponType.Pistol);
@@ -231,7 +231,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G4_Traps()
+	public void Traps()
 	{
 		Begin();
 		Touch(Trap<Spike>(0), b.head);
@@ -272,7 +272,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G5_Springs()
+	public void Springs()
 	{
 		Begin();
 		GameObject go = Child(a.downLegR.transform, "Spring");
@@ -301,7 +301,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G6_MovingHazards()
+	public void MovingHazards()
 	{
 		Begin();
 		Fan fan = new GameObject("Fan").AddComponent<Fan>();
@@ -328,7 +328,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void G7_EffectsAndSound()
+	public void EffectsAndSound()
 	{
 		Begin();
 		gc.CreateParticle(gc.bloodP, new Vector3(1f, 2f, 0f), 3f, -1);

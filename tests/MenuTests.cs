@@ -49,7 +49,7 @@ public class MenuTests
 	private static string Text(GameObject root, params int[] path) { return At(root, path).GetComponent<UILabel>().text; }
 
 	[Fact]
-	public void M1_FirstStart()
+	public void FirstStart()
 	{
 		Launch();
 		Assert.Equal(1000, Player.gold);
@@ -88,7 +88,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_SavedProfile()
+	public void SavedProfile()
 	{
 		LaunchWith(3000);
 		MenuScene.Do("Booster");
@@ -105,7 +105,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_OnePlayer()
+	public void OnePlayer()
 	{
 		LaunchWith(1000);
 		Player.BestEndless = 42;
@@ -124,7 +124,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_CampaignSelect()
+	public void CampaignSelect()
 	{
 		LaunchWith(3000);
 		MenuScene.Do("OnePlayer");
@@ -167,7 +167,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_LevelSelect()
+	public void LevelSelect()
 	{
 		LaunchWith(1000);
 		Player.SetMapStar(0, 2, "1.1.0", 0, 0);
@@ -188,7 +188,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_Versus()
+	public void Versus()
 	{
 		LaunchWith(1000);
 		MenuScene.Do("TwoPlayers");
@@ -267,7 +267,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_Options()
+	public void Options()
 	{
 		LaunchWith(1000);
 		GameOptions options = UnityEngine.Object.FindObjectOfType<GameOptions>();
@@ -298,7 +298,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_Boosters()
+	public void Boosters()
 	{
 		LaunchWith(1200);
 		MenuScene.Do("Booster");
@@ -326,7 +326,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_Exit()
+	public void Exit()
 	{
 		LaunchWith(1000);
 		MenuScene.Do("Exit");
@@ -339,7 +339,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M10_CoinsForAd()
+	public void CoinsForAd()
 	{
 		LaunchWith(1000);
 		string screen = MenuScene.Do("Gift");
@@ -370,7 +370,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M11_CoinShop()
+	public void CoinShop()
 	{
 		LaunchWith(1000);
 		MenuScene.Do("callshopcoins");
@@ -394,7 +394,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M12_StoreLinksReplayBannerAndAnalytics()
+	public void StoreLinksReplayBannerAndAnalytics()
 	{
 		LaunchWith(1000);
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.example.arenagame", MenuScene.Do("Rate"));

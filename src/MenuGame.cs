@@ -179,7 +179,7 @@ public class MenuGame : MonoBehaviour {
 	}
 
     private void MoreGames() {
-        UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Games");
+        Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Games");
     }
     
 
